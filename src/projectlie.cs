@@ -47,7 +47,7 @@ public class projectlie : MonoBehaviour
 		{
 			
 			// Last() throws on an empty file; the catch then leaves power at 0.
-			lastIndex = WriteSafeReadAllLines("..\\putty.log").Last();		
+			lastIndex = WriteSafeReadAllLines("../putty.log").Last();		
 			
 			lastI = int.Parse(lastIndex);
 			
