@@ -7,10 +7,10 @@ public class projectlie : MonoBehaviour
 {
 	
 	private GameObject prefab;
-	private GameObject projectlien;
+	private GameObject projectile;
 	public int power;
 	
-	private bool a = true;
+	private bool canFire = true;
 	
 	void Start()
 	{
@@ -23,23 +23,22 @@ public class projectlie : MonoBehaviour
 	{
 	    // FileShare.ReadWrite lets the log be read while another process still has it open for
 	    // writing.
-	    using (var csv = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-	    using (var sr = new StreamReader(csv))
+	    using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+	    using (var sr = new StreamReader(stream))
 	    {
-	        var file = new List<string>();
+	        var lines = new List<string>();
 	        while (!sr.EndOfStream)
 	        {
-	            file.Add(sr.ReadLine());
+	            lines.Add(sr.ReadLine());
 	        }
-	        return file.ToArray();
+	        return lines.ToArray();
 	    }
 	}
 
 	void Update ()
 	{
 		
-		string lastIndex = string.Empty;
-		int lastI = 0;
+		int reading = 0;
 		
 		
 		
@@ -47,11 +46,9 @@ public class projectlie : MonoBehaviour
 		{
 			
 			// Last() throws on an empty file; the catch then leaves power at 0.
-			lastIndex = WriteSafeReadAllLines("../putty.log").Last();		
+			reading = int.Parse(WriteSafeReadAllLines("../putty.log").Last());
 			
-			lastI = int.Parse(lastIndex);
-			
-			Debug.Log(lastI);
+			Debug.Log(reading);
 			
 		}
 		
@@ -63,31 +60,31 @@ public class projectlie : MonoBehaviour
 		}
 		
 		// Integer division: a reading of 350 gives 50, and anything under 7 gives 0.
-		powerbarscript.slider.value = lastI/7;
+		powerbarscript.slider.value = reading/7;
 		
-		if(Input.GetKeyDown("space") && a)
+		if(Input.GetKeyDown("space") && canFire)
 		{
 			
 			
-			projectlien = Instantiate(prefab) as GameObject;
+			projectile = Instantiate(prefab) as GameObject;
 			
-			projectlien.transform.position = transform.position + transform.forward * 8.0f;
+			projectile.transform.position = transform.position + transform.forward * 8.0f;
 			
-			Rigidbody rb = projectlien.GetComponent<Rigidbody>();
+			Rigidbody rb = projectile.GetComponent<Rigidbody>();
 			
 			// Speed equals the reading divided by 7, the same value the bar shows.
-			rb.velocity = transform.forward * lastI/7;
+			rb.velocity = transform.forward * reading/7;
 			
 			// Blocks further shots until the current ball is destroyed.
-			a = false;
+			canFire = false;
 			
 		}
 		
 		// A destroyed Unity object compares equal to null, which re-arms firing.
-		if(projectlien == null)
+		if(projectile == null)
 		{
 			
-		    a = true;	
+		    canFire = true;	
 			
 		}
 		
