@@ -13,7 +13,7 @@ public class CannonBodyScript : MonoBehaviour {
 		if(Input.GetKey("d")) {
 			// Euler y wraps to 0..360, so the allowed yaw window is tested as two ranges either
 			// side of zero.
-			if(transform.localRotation.eulerAngles.y < 50 || transform.localRotation.eulerAngles.y > 339.000000f) {
+			if(transform.localRotation.eulerAngles.y < 50 || transform.localRotation.eulerAngles.y > 339f) {
 				transform.Rotate(Vector3.up, Time.deltaTime * 20f);
 			} 
 		} 

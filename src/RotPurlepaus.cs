@@ -8,7 +8,7 @@ public class RotPurlepaus : MonoBehaviour {
 	void Update () {
 		if(Input.GetKey("w")) {
 			// Euler angles wrap at 360, so each window is written as two ranges meeting at zero.
-			if(transform.localRotation.eulerAngles.x < 10 || transform.localRotation.eulerAngles.x > 350.000000f) {
+			if(transform.localRotation.eulerAngles.x < 10 || transform.localRotation.eulerAngles.x > 350f) {
 				transform.Rotate(Vector3.left, Time.deltaTime * 20f);
 			} 
 		} 
@@ -18,7 +18,7 @@ public class RotPurlepaus : MonoBehaviour {
 		} 
 		if(Input.GetKey("d")) {
 			// Yaw window here is about 20 degrees each way, narrower than the cannon base.
-			if(transform.localRotation.eulerAngles.y < 20 || transform.localRotation.eulerAngles.y > 339.000000f) {
+			if(transform.localRotation.eulerAngles.y < 20 || transform.localRotation.eulerAngles.y > 339f) {
 				transform.Rotate(Vector3.up, Time.deltaTime * 20f);
 			} 
 		} 
